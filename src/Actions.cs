@@ -15,7 +15,7 @@ public class Actions
         public InputAction SteerRight = new("SteerRight", binding: "<Keyboard>/d");
         public InputAction SpeedUp = new("SpeedUp", binding: "<Keyboard>/w");
 
-        private InputAction[] All => new[] { Fire, Pause, SteerLeft, SteerRight, SpeedUp };
+        private InputAction[] All => [Fire, Pause, SteerLeft, SteerRight, SpeedUp];
 
         public void Enable() => Array.ForEach(All, action => action.Enable());
 

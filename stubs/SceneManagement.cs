@@ -15,6 +15,6 @@ public static class SceneManager
     public static void LoadScene(string name)
     {
         Engine._objects.ToList().ForEach(Engine.Remove);
-        _active = new Scene(name);
+        _active = new(name);
     }
 }

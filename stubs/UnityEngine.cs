@@ -16,28 +16,28 @@ public enum KeyCode { Space, Escape, Return, A, D, W }
 public record struct Vector2(float x, float y)
 {
     public static Vector2 zero => default;
-    public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
+    public static implicit operator Vector3(Vector2 v) => new(v.x, v.y, 0);
 }
 
 public record struct Vector3(float x, float y, float z)
 {
-    public static Vector3 forward => new Vector3(0, 0, 1);
+    public static Vector3 forward => new(0, 0, 1);
     public float magnitude => MathF.Sqrt(x * x + y * y + z * z);
-    public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
+    public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
     public static Vector3 operator -(Vector3 a, Vector3 b) => a + b * -1;
-    public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
-    public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
+    public static Vector3 operator *(Vector3 a, float d) => new(a.x * d, a.y * d, a.z * d);
+    public static implicit operator Vector2(Vector3 v) => new(v.x, v.y);
 }
 
 // A rotation about z alone, in degrees.
 public record struct Quaternion(float angle)
 {
-    public static Quaternion AngleAxis(float angle, Vector3 axis) => new Quaternion(angle);
+    public static Quaternion AngleAxis(float angle, Vector3 axis) => new(angle);
 
     public static Vector3 operator *(Quaternion q, Vector3 v)
     {
         var (sin, cos) = MathF.SinCos(q.angle / Mathf.Rad2Deg);
-        return new Vector3(v.x * cos - v.y * sin, v.x * sin + v.y * cos, v.z);
+        return new(v.x * cos - v.y * sin, v.x * sin + v.y * cos, v.z);
     }
 }
 
@@ -154,7 +154,7 @@ public class Transform : Component
 
     public Quaternion rotation
     {
-        get => new Quaternion(_parent ? _parent.rotation.angle + _angle : _angle);
+        get => new(_parent ? _parent.rotation.angle + _angle : _angle);
         set => _angle = value.angle;
     }
 

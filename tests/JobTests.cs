@@ -33,17 +33,17 @@ public class JobTests
     }
 
     [Fact]
-    public void BulletsHitAsteroidsButNotLayer8()
+    public void BulletsHitShipsAndAsteroidsButNotLayer8()
     {
         var (rock, wall) = (new AsteroidLife { life = 1 }, new ShipNPController());
         var x = 4;
         foreach (var target in new[] { new GameObject("rock", new Collider2D(), rock) { tag = "Asteroid" }, new GameObject("bare", new Collider2D()) { tag = "Asteroid" },
-            new GameObject("wall", new Collider2D(), wall) { layer = 8 }, new GameObject("air", new Collider2D()) })
+            new GameObject("wall", new Collider2D(), wall) { layer = 8 }, new GameObject("air", new Collider2D()), Program.ship.gameObject })
         {
             target.transform.position = new Vector3(x += 2, 1.2f, 0);
             Object.Instantiate(Program.ship.GetComponent<FireBullet>().shot, new Vector3(x, 0, 0), default);
         }
-        Assert.Contains("bullets=1 ", Run(""));
+        Assert.Contains("life=2 np=3 bullets=1 ", Run(""));
         Assert.Equal((false, 3), ((bool)rock, wall.life));
         Engine.Frame(2);
         Assert.Contains("bullets=0 ", Run(""));
