@@ -21,7 +21,7 @@ public class PauseManager : MonoBehaviour
         // Update still runs while timeScale is 0, so Pause keeps toggling the menu.
         if (_actions.Mobile.Pause.triggered)
         {
-            if (IsPaused == true)
+            if (IsPaused)
             {
                 ContinueGame();
             }
